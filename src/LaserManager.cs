@@ -10,7 +10,7 @@ public class LaserManager : MonoBehaviour {
     float previousShipDistanceI, previousShipDistanceL, previousShipDistanceT;
 
 	/// <summary>
-	/// Fixed length returned to callers; NewLength does not change it.
+	/// The beam's length as last given by NewLength; 7.28 until then.
 	/// </summary>
 	float laserLength = 7.28f;
 
@@ -29,6 +29,7 @@ public class LaserManager : MonoBehaviour {
     }
 
 	public void NewLength (float newLength){
+		laserLength = newLength;
 	}
 
     public LayerMask LayerToCollideI()

@@ -54,8 +54,8 @@ public class PauseButtons : MonoBehaviour {
     public void Pause()
     {
 		soundManager.Click ();
-        // With ||, this is false only when both game over and stage cleared are set.
-        if (!controller.IsGameOver() || !controller.StageStatus())
+        // No pause opens once the game is over or the stage is cleared.
+        if (!controller.IsGameOver() && !controller.StageStatus())
         {
             pause = true;
             controller.SetPause(pause);

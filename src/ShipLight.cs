@@ -77,6 +77,12 @@ public class ShipLight : MonoBehaviour
 
             StartCoroutine(TurnOnTheLight());
         }
+        else if (alpha >= 1 && status)
+        {
+
+            // The rays start only after the glow is fully lit.
+            rays.TurnTheLightOnOff(true);
+        }
     }
 
         IEnumerator TurnOffTheLight()

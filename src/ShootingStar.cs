@@ -28,7 +28,7 @@ public class ShootingStar : MonoBehaviour {
 
     void GetActualTime()
     {
-        // This is 1 / 4..8 seconds, so the delay is 0.125 to 0.25 seconds, not 4 to 8.
-        timeToShoot = Time.time + 1 / RandomTime();
+        // The next shooting star comes 4 to 8 seconds from now.
+        timeToShoot = Time.time + RandomTime();
     }
 }
