@@ -1,6 +1,7 @@
 // Starts the game as the engine would and plays level 1 with touches: the light reaches the second
 // satellite, the player selects it and turns it towards the planet, and the level is cleared.
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -25,6 +26,7 @@ static class Program
 
     static void Main()
     {
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "satellight-example-" + Guid.NewGuid());
         Scenes.Boot();
         LoadSettings settings = UnityEngine.Object.FindObjectOfType<LoadSettings>();
         Say("lives at the start: " + settings.PlayerLives());
@@ -48,11 +50,13 @@ static class Program
 
         GameController controller = UnityEngine.Object.FindObjectOfType<GameController>();
         Say("stage cleared: " + controller.StageStatus());
-        for (int frame = 0; frame < 3600 && settings.GetLevelStatus(1) == -1; frame++)
+        NumbersAnimationShips ships = UnityEngine.Object.FindObjectOfType<NumbersAnimationShips>();
+        for (int frame = 0; frame < 3600 && !ships.buttons.activeSelf; frame++)
         {
             Engine.Frame();
         }
-        Say("result: time " + UnityEngine.Object.FindObjectOfType<NumbersAnimationTime>().GetComponent<Text>().text + " s, ships " + UnityEngine.Object.FindObjectOfType<NumbersAnimationShips>().GetComponent<Text>().text);
+        Say("result: time " + UnityEngine.Object.FindObjectOfType<NumbersAnimationTime>().GetComponent<Text>().text + " s, ships " + ships.GetComponent<Text>().text);
         Say("stars saved for level 1: " + settings.GetLevelStatus(1) + ", next level " + settings.NextLevel() + ", lives at the end " + settings.PlayerLives());
+        Directory.Delete(Application.persistentDataPath, true);
     }
 }
