@@ -191,9 +191,12 @@ public static class Scenes
         ParticleSystem lightSource = Make("Light Source", null, 0, -4.6f, true, 90).AddComponent<ParticleSystem>();
         ParticleSystem.CollisionModule collision = lightSource.collision;
         collision.collidesWith = LayerMask.GetMask("Default");
+        // Level 1: an L satellite whose I beam reaches the planet and L beam the ship once turned; level 2
+        // and on: a T satellite whose T beam alone can reach the planet.
+        bool t = buildIndex > 2;
         MakeSatellite("Satellite 1", 0, -3, 90, 0, true);
-        Satellite second = MakeSatellite("Satellite 2", 0, 0, 315, 1, false);
-        MakePlanet(0, 2.5f);
+        Satellite second = MakeSatellite("Satellite 2", 0, 0, t ? 250 : 315, t ? 2 : 1, false);
+        MakePlanet(t ? 2 : 0, t ? 1.5f : 2.5f);
         MakeShip(-2.5f, 0);
 
         if (buildIndex == 2)
