@@ -257,12 +257,7 @@ public static class Scenes
         go.AddComponent<CircleCollider2D>();
         go.AddComponent<AudioSource>();
         Planet planet = go.AddComponent<Planet>();
-        GameObject glow = Make("Planet Light", go.transform, 0, 0);
-        glow.AddComponent<SpriteRenderer>();
-        glow.AddComponent<PlanetLight>();
-        GameObject rays = Make("Planet Rays", glow.transform, 0, 0);
-        rays.AddComponent<SpriteRenderer>();
-        rays.AddComponent<PlanetRays>();
+        Glow<PlanetLight, PlanetRays>(go.transform, "Planet");
         return planet;
     }
 
@@ -273,14 +268,20 @@ public static class Scenes
         go.AddComponent<CircleCollider2D>();
         go.AddComponent<Rigidbody2D>();
         Ship ship = go.AddComponent<Ship>();
-        GameObject glow = Make("Ship Light", go.transform, 0, 0);
-        glow.AddComponent<SpriteRenderer>();
-        glow.AddComponent<ShipLight>();
-        GameObject rays = Make("Ship Rays", glow.transform, 0, 0);
-        rays.AddComponent<SpriteRenderer>();
-        rays.AddComponent<ShipRays>();
+        Glow<ShipLight, ShipRays>(go.transform, "Ship");
         Make("Jet", go.transform, -0.5f, 0, false);
         return ship;
+    }
+
+    // Child 0 of a planet or ship: its glow, whose child 0 holds its turning rays.
+    static void Glow<TLight, TRays>(Transform parent, string name) where TLight : Component, new() where TRays : Component, new()
+    {
+        GameObject glow = Make(name + " Light", parent, 0, 0);
+        glow.AddComponent<SpriteRenderer>();
+        glow.AddComponent<TLight>();
+        GameObject rays = Make(name + " Rays", glow.transform, 0, 0);
+        rays.AddComponent<SpriteRenderer>();
+        rays.AddComponent<TRays>();
     }
 
     static void Language(Transform parent)
