@@ -107,8 +107,22 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void NoTurningWhilePausedOrAfterGameOverAndNoClearAfterGameOver()
+    public void ADragKeepsTheAngleBetweenFingerAndSatelliteThatTheTouchBeganWith()
     {
+        Play();
+        Select(Second);
+        Finger(Second, TouchPhase.Began, 0);
+        Finger(Second, TouchPhase.Moved, 30);
+        AssertAngle(345, Second.transform.eulerAngles.z);
+    }
+
+    [Fact]
+    public void NoTurningAfterAClearWhilePausedOrAfterGameOverAndNoClearAfterGameOver()
+    {
+        Clear();
+        Scenes.Drag(Second.transform.position, 90, 45);
+        AssertAngle(90, Second.transform.eulerAngles.z);
+
         Play();
         Satellite second = Second;
         Select(second);
