@@ -26,7 +26,7 @@ static class Program
 
     static void Main()
     {
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "satellight-example-" + Guid.NewGuid());
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "light-puzzle-example-" + Guid.NewGuid());
         Scenes.Boot();
         LoadSettings settings = UnityEngine.Object.FindObjectOfType<LoadSettings>();
         Say("lives at the start: " + settings.PlayerLives());

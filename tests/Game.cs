@@ -11,7 +11,7 @@ using Xunit;
 
 public abstract class Game : IDisposable
 {
-    protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "satellight-" + Guid.NewGuid());
+    protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "light-puzzle-" + Guid.NewGuid());
 
     protected Game()
     {
