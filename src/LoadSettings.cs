@@ -82,6 +82,9 @@ public class LoadSettings : MonoBehaviour
         Load();
         Save();
 
+        // The music emitter starts at the saved setting, as TurnOnOffTheMusic sets it.
+        music = GetComponent<FMODUnity.StudioEventEmitter>();
+        music.SetParameter("Volume", audioOn ? 1 : 0);
     }
 
     void Update()
@@ -201,8 +204,8 @@ public class LoadSettings : MonoBehaviour
     public void TurnSFXOnOff()
     {
 
-        // This setting is not saved until some later Save call.
         this.sfxOn = !sfxOn;
+        Save();
     }
 
     public void ChangeLanguage(string lang)

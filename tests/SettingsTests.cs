@@ -40,6 +40,22 @@ public class SettingsTests : Game
     }
 
     [Fact]
+    public void SoundOrMusicTurnedOffAloneIsStillOffAfterARestart()
+    {
+        SceneManager.LoadScene(1);
+        Engine.Frame();
+        Find<SettingsLS>().SFXOnOff();
+        Scenes.Boot();
+        Assert.False(Settings.SFXOnOff());
+
+        SceneManager.LoadScene(1);
+        Engine.Frame();
+        Find<SettingsLS>().MusicOnOff();
+        Scenes.Boot();
+        Assert.Equal(0, Settings.GetComponent<StudioEventEmitter>().Parameters["Volume"]);
+    }
+
+    [Fact]
     public void TheMenuMovesForwardBackDownAndUpAndGoBackStepsBackOnlyWhenSlid()
     {
         SceneManager.LoadScene(1);
