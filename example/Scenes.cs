@@ -29,6 +29,14 @@ public static class Scenes
     {
         Make("Main Camera", null, 0, 0).AddComponent<Camera>().tag = "MainCamera";
         Clips clips = Make("Clips", null, 0, 0).AddComponent<Clips>();
+        // Each scene has its own SoundManager, so the ship count starts again at every level.
+        GameObject soundObject = Make("Sound", null, 0, 0);
+        SoundManager sound = soundObject.AddComponent<SoundManager>();
+        soundObject.AddComponent<AudioSource>();
+        foreach (var field in typeof(SoundManager).GetFields().Where(f => f.FieldType == typeof(StudioEventEmitter)))
+        {
+            field.SetValue(sound, Make(field.Name, soundObject.transform, 0, 0).AddComponent<StudioEventEmitter>());
+        }
         if (scene.buildIndex == 0)
         {
             First(clips);
@@ -50,12 +58,6 @@ public static class Scenes
             GameObject kept = Make("Settings", null, 0, 0);
             kept.AddComponent<LoadSettings>();
             kept.AddComponent<StudioEventEmitter>();
-            SoundManager sound = kept.AddComponent<SoundManager>();
-            kept.AddComponent<AudioSource>();
-            foreach (var field in typeof(SoundManager).GetFields().Where(f => f.FieldType == typeof(StudioEventEmitter)))
-            {
-                field.SetValue(sound, Make(field.Name, kept.transform, 0, 0).AddComponent<StudioEventEmitter>());
-            }
         }
 
         Intro intro = Make("Intro", null, 0, 0).AddComponent<Intro>();

@@ -55,4 +55,20 @@ public class SoundTests : Game
         Sound.SubtractShipOn();
         Assert.False(Playing("shipOn1"));
     }
+
+    [Fact]
+    public void EachLevelCountsItsOwnShipsForTheShipLayers()
+    {
+        Clear();
+        RunUntil(() => Find<NumbersAnimationShips>().buttons.activeSelf);
+        Engine.Frame();
+        Find<NextStage>().CallNextStage();
+        Engine.Frame();
+        RunUntil(() => Lit(Second));
+        Select(Second);
+        Scenes.Drag(Second.transform.position, 250, 180);
+        RunUntil(() => Find<Ship>().IsShipOn());
+        Assert.True(Playing("shipOn1"));
+        Assert.False(Playing("shipOn2"));
+    }
 }
