@@ -53,9 +53,9 @@ public class PlanetRays : MonoBehaviour
         {
             StartCoroutine(TurnOnTheLight());
         }
-        else
+        else if (status)
         {
-            // Rotation starts even when the fade-in stops because the light was switched off.
+            // At full alpha the fade-in turns into the rotation, only while the light is on.
             StartCoroutine(RotateLight());
         }
     }
@@ -82,9 +82,8 @@ public class PlanetRays : MonoBehaviour
         transform.rotation = Quaternion.Euler(0, 0, angle);
 
         yield return new WaitForSeconds(waitTime);
-        // Alpha is clamped to 1, so this holds on every step and the rotation never ends once
-        // started.
-        if (alpha <= 1)
+        // The rotation goes on only while the light is on.
+        if (status)
         {
             StartCoroutine(RotateLight());
         }
