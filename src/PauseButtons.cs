@@ -117,7 +117,6 @@ public class PauseButtons : MonoBehaviour {
         {
             if (mainPauseMenu.transform.localPosition.x < 0)
             {
-				soundManager.Click ();
 				MovePauseMenuBack();
             }
             else
@@ -129,7 +128,6 @@ public class PauseButtons : MonoBehaviour {
 
     public void ScreenBack()
     {
-		soundManager.Click ();
         MovePauseMenuBack();
     }
 

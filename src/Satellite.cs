@@ -479,9 +479,9 @@ public class Satellite : MonoBehaviour
                     whatIsIHitting = "Nothing";
                 }
 
-                // The drawn beam spans the distance to the hit plus the normal ray reach, so it
-                // reaches past the front of the target.
-                transform.GetChild(0).GetComponent<LaserManager>().NewLength(targetDistanceI + rayDistance);
+                // The drawn beam spans the distance to the hit plus the beam's fitted reach, as the
+                // L and T beams do.
+                transform.GetChild(0).GetComponent<LaserManager>().NewLength(targetDistanceI + rayDistanceI);
             }
             else
             {
@@ -490,7 +490,7 @@ public class Satellite : MonoBehaviour
                 // Informar al sistema que debería actualizarse
                 if (activeRaycastI)
                 {
-                    activeRaycastI = hitDetectorI;
+                    activeRaycastI = emptyRaycastHit;
                     controller.ManageSatellites();
                     print("Called Manage");
                 }
@@ -587,7 +587,7 @@ public class Satellite : MonoBehaviour
                 // Informar al sistema que debería actualizarse
                 if (activeRaycastL)
                 {
-                    activeRaycastL = hitDetectorL;
+                    activeRaycastL = emptyRaycastHit;
                     controller.ManageSatellites();
                     print("Called Manage");
                 }
@@ -678,7 +678,7 @@ public class Satellite : MonoBehaviour
                 // Informar al sistema que debería actualizarse
                 if (activeRaycastT)
                 {
-                    activeRaycastT = hitDetectorT;
+                    activeRaycastT = emptyRaycastHit;
                     controller.ManageSatellites();
                     print("Called Manage");
                 }

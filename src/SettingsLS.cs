@@ -51,14 +51,12 @@ public class SettingsLS : MonoBehaviour {
         // nothing here.
         if (mainPauseMenu.transform.localPosition.x < 0)
         {
-            soundManager.Click();
             MovePauseMenuBack();
         }
     }
 
     public void ScreenBack()
     {
-        soundManager.Click();
         MovePauseMenuBack();
     }
 

@@ -78,9 +78,9 @@ public class Ship : MonoBehaviour {
                     transform.eulerAngles = new Vector3(0, 0, transform.eulerAngles.z - angleSpeed);
                 }
 
-                // eulerAngles.z wraps into 0..360, so a small negative tilt reads near 360 and
-                // also flips the direction.
-                if (Mathf.Abs(transform.eulerAngles.z) > 4)
+                // eulerAngles.z wraps into 0..360, so it is read as a tilt from -180 to 180 and
+                // the wobble turns back past 4 degrees either way.
+                if (Mathf.Abs((transform.eulerAngles.z + 180) % 360 - 180) > 4)
                 {
 
                     direction = !direction;

@@ -72,13 +72,13 @@ public class SubViewLifes : MonoBehaviour {
 
     IEnumerator FadeIn()
     {
-        // Alpha moves from 0 straight to 1; the loop stops once alpha passes 1.
+        // Alpha moves from 0 straight to 1; the loop stops once alpha reaches 1.
         if (fadeInAlpha < 1f)
             fadeInAlpha++;
 
         GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, fadeInAlpha);
         yield return new WaitForSeconds(0.2f);
-        if(fadeInAlpha <= 1)
+        if(fadeInAlpha < 1)
         {
             StartCoroutine(FadeIn());
         }
