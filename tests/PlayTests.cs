@@ -59,6 +59,12 @@ public class PlayTests : Game
         Finger(second, TouchPhase.Moved, 180);
         Assert.False(Find<Planet>().IsPlanetOn());
         Assert.True(Find<Ship>().IsShipOn());
+        // The planet's rays stop turning once it is off.
+        Transform rays = Named<SpriteRenderer>("Planet Rays").transform;
+        Engine.Run(0.3f);
+        float angle = rays.eulerAngles.z;
+        Engine.Run(1);
+        Assert.Equal(angle, rays.eulerAngles.z);
 
         Select(first);
         Assert.False(second.isSatelliteSelected());
@@ -148,7 +154,8 @@ public class PlayTests : Game
     {
         Clear();
         Satellite first = Satellites[0], second = Second;
-        Assert.Equal(first.targetDistanceI + 4.116f, first.transform.GetChild(0).GetComponent<LaserManager>().LaserLength(), 2);
+        // The I beam's reach is fitted to its target: 0.6 of (1.6 x distance + 1.5 - 1).
+        Assert.Equal(first.targetDistanceI + 0.6f * (1.6f * first.targetDistanceI + 0.5f), first.transform.GetChild(0).GetComponent<LaserManager>().LaserLength(), 2);
         Assert.Equal(LayerMask.GetMask("Default"), (int)second.transform.GetChild(0).GetChild(0).GetComponent<ParticleSystem>().collision.collidesWith);
         Assert.Equal(LayerMask.GetMask("Ship"), (int)second.transform.GetChild(1).GetChild(0).GetComponent<ParticleSystem>().collision.collidesWith);
     }
