@@ -107,7 +107,7 @@ public class LoadSettings : MonoBehaviour
                     // Advances the mark by 30 minutes instead of resetting to now, so time offline
                     // counts: after 75 minutes away one life comes now and the next follows on
                     // later frames.
-                    TimeSpan timeAdd = new TimeSpan(0, 30, 0);
+                    TimeSpan timeAdd = new TimeSpan(0, minutes, 0);
 
                     timeToEarnLife = timeToEarnLife.Add(timeAdd);
                 }
