@@ -100,7 +100,7 @@ public class Satellite : MonoBehaviour
 
     private CircleCollider2D touchCollider;
 
-    private SatelliteLight backgroundColor;
+    private SatelliteLight bgLight;
 
     void Start()
     {
@@ -122,7 +122,7 @@ public class Satellite : MonoBehaviour
         // before it; children 0 to 2 are the beams, so adding a child after these breaks both
         // lookups.
         touchCollider = transform.GetChild(transform.childCount - 1).GetComponent<CircleCollider2D>();
-        backgroundColor = transform.GetChild(transform.childCount - 2).GetComponent<SatelliteLight>();
+        bgLight = transform.GetChild(transform.childCount - 2).GetComponent<SatelliteLight>();
 
         // Seeds the stored rotation with a value a real angle is unlikely to equal, before any
         // beam rotation has been read.
@@ -131,7 +131,7 @@ public class Satellite : MonoBehaviour
         if (isInitialSatellite)
         {
             isOn = true;
-            backgroundColor.enabled = true;
+            bgLight.enabled = true;
         }
 
         // Sound effects start muted until SetSFXOnOff turns them on.
@@ -405,7 +405,7 @@ public class Satellite : MonoBehaviour
         // either is missing, every beam and stored hit is cleared.
         if (isOn && isColliding)
         {
-            backgroundColor.TurnTheLightOnOff(true);
+            bgLight.TurnTheLightOnOff(true);
 
             soundManager.SatelliteOn();
 
@@ -733,7 +733,7 @@ public class Satellite : MonoBehaviour
         // Clearing isColliding means a new particle hit is needed before TurnSatelliteOnOff can
         // light the satellite again.
         isColliding = false;
-        backgroundColor.TurnTheLightOnOff(false);
+        bgLight.TurnTheLightOnOff(false);
 
         sprite.sprite = sprSatelliteOff;
         transform.GetChild(0).gameObject.SetActive(false);
