@@ -302,7 +302,7 @@ public class Satellite : MonoBehaviour
                         else
                             angle = Mathf.Atan2(hitDetectorShipL.collider.transform.position.y - transform.position.y, hitDetectorShipL.collider.transform.position.x - transform.position.x);
 
-                        angle = angle + (float)Math.PI / 2;
+                        angle = angle + Mathf.PI / 2;
 
                         float angleDegrees = Mathf.Rad2Deg * angle;
 
@@ -332,7 +332,7 @@ public class Satellite : MonoBehaviour
                         else
                             angle = Mathf.Atan2(hitDetectorShipL.collider.transform.position.y - transform.position.y, hitDetectorShipL.collider.transform.position.x - transform.position.x);
 
-                        angle = angle + (float)Math.PI / 2;
+                        angle = angle + Mathf.PI / 2;
 
                         float angleDegrees = Mathf.Rad2Deg * angle;
 
@@ -346,7 +346,7 @@ public class Satellite : MonoBehaviour
                         else
                             angle = Mathf.Atan2(hitDetectorShipT.collider.transform.position.y - transform.position.y, hitDetectorShipT.collider.transform.position.x - transform.position.x);
 
-                        angle = angle + (float)Math.PI;
+                        angle = angle + Mathf.PI;
 
                         float angleDegrees = Mathf.Rad2Deg * angle;
 
