@@ -142,7 +142,6 @@ public class PauseButtons : MonoBehaviour {
     public void MovePauseMenuDown()
     {
 		soundManager.Click ();
-        int actualPosition = (int)mainPauseMenu.transform.localPosition.x;
         // The menu moves up by one row; since menuPosY is negative, -menuPosY is positive and X
         // resets to 0.
         mainPauseMenu.transform.localPosition = new Vector3(0, -menuPosY, 0);
@@ -151,7 +150,6 @@ public class PauseButtons : MonoBehaviour {
     public void MovePauseMenuDownDown()
     {
 		soundManager.Click ();
-        int actualPosition = (int)mainPauseMenu.transform.localPosition.x;
         mainPauseMenu.transform.localPosition = new Vector3(0, -2 * menuPosY, 0);
     }
 
@@ -170,7 +168,6 @@ public class PauseButtons : MonoBehaviour {
     public void MovePauseMenuBackUp()
     {
 		soundManager.Click ();
-        int actualPosition = (int)mainPauseMenu.transform.localPosition.x;
         // Returns the menu to the origin, both the first screen and the first row.
         mainPauseMenu.transform.localPosition = new Vector3(0, 0, 0);
     }

@@ -72,7 +72,6 @@ public class SettingsLS : MonoBehaviour {
     public void MovePauseMenuDown()
     {
         soundManager.Click();
-        int actualPosition = (int)mainPauseMenu.transform.localPosition.x;
         // menuPosY is -80, so this sets Y to +80 and resets X to 0.
         mainPauseMenu.transform.localPosition = new Vector3(0, -menuPosY, 0);
     }
@@ -80,7 +79,6 @@ public class SettingsLS : MonoBehaviour {
     public void MovePauseMenuDownDown()
     {
         soundManager.Click();
-        int actualPosition = (int)mainPauseMenu.transform.localPosition.x;
         // Two rows down: Y becomes +160.
         mainPauseMenu.transform.localPosition = new Vector3(0, -2 * menuPosY, 0);
     }
@@ -97,7 +95,6 @@ public class SettingsLS : MonoBehaviour {
     public void MovePauseMenuBackUp()
     {
         soundManager.Click();
-        int actualPosition = (int)mainPauseMenu.transform.localPosition.x;
         mainPauseMenu.transform.localPosition = new Vector3(0, 0, 0);
     }
 
